@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class CFX2_AutoRotate : MonoBehaviour
+{
+	public Vector3 speed = new Vector3(0, 40, 0);
+
+
+	// Update is called once per frame
+	private void Update ()
+	{
+		// Speed is in degrees per second per axis.
+		transform.Rotate (speed*Time.deltaTime);
+	}
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CFX_AutoRotate : MonoBehaviour 
+{
+	public Vector3 rotation;
+	public Space space=Space.Self;
+	void Update () 
+	{
+		// Rotation is in degrees per second, applied in the chosen space.
+		transform.Rotate(rotation*Time.deltaTime, space);
+	}
+}

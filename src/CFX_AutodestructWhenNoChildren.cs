@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CFX_AutodestructWhenNoChildren : MonoBehaviour 
+{
+	void Update () 
+	{
+		// Runs every frame, so an object that starts with no children is destroyed on its first
+		// frame.
+		if (transform.childCount == 0) GameObject.Destroy(gameObject);
+	}
+}
