@@ -90,6 +90,7 @@ public class GUIEvent : MonoBehaviour
 		    InitCamera instance = FindObjectOfType(typeof(InitCamera)) as InitCamera;
 			 if(instance)
 			   instance.cameraOffset = new Vector3(1,1,1);
+			StartCoroutine(DestroyMyLevelCompleted(0.5f));
 
 		}
 		break;

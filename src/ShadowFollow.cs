@@ -7,7 +7,7 @@ public class ShadowFollow : MonoBehaviour {
 
 	void Start ()
 	{
-
+		transform.rotation = Quaternion.Euler (m_initalRotX, 0, 0);
 	}
 	void findPlayer ()
 	{
@@ -24,6 +24,7 @@ public class ShadowFollow : MonoBehaviour {
 	{
 		findPlayer ();		
 		if (m_playerTransform) {
+			transform.position = m_playerTransform.position + Vector3.up * shadowHeight;
 		}
 	}
 }
