@@ -69,6 +69,11 @@ public class AnimationManager : MonoBehaviour
 		}
 	}
 
+	void                                            OnDestroy                    ()
+	{
+		EventDelegate.onAnimationChange -= AnimationChang;
+	}
+
 	#endregion
 
 	#region Other Methods

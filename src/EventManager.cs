@@ -19,6 +19,11 @@ public class EventManager : MonoBehaviour
 		GameManager.onEnterState														+= UpdateStage;
 	}
 
+	void                                            OnDestroy                           ()
+	{
+		GameManager.onEnterState														-= UpdateStage;
+	}
+
 	#endregion
 
 	#region Other Methods

@@ -66,6 +66,9 @@ public class GUIManager : MonoBehaviour {
 		
 		
 	}
+	void OnDestroy () {
+		GameManager.onEnterState -= onEnterState;
+	}
 	private void CheckLevelCompletedMenuButton()
 	{
 		Application.LoadLevel(2);	
@@ -100,7 +103,7 @@ public class GUIManager : MonoBehaviour {
 			RenderState = enumRenderState.initial;
 		}
 		// The fail flag takes priority over the current render state.
-		if(m_gameScript.isF)
+		if(m_gameScript != null && m_gameScript.isF)
 		{
 			// This is started every frame while the flag holds, but the coroutine's own guard lets
 			// only the first run proceed.
@@ -119,7 +122,7 @@ public class GUIManager : MonoBehaviour {
 			RenderPauseGUI();
 			break;
 		case enumRenderState.gameOver:
-			RenderGameOverGUI();
+			StartCoroutine(RenderGameOverGUI());
 			break;
 		}
 		

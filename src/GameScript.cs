@@ -45,6 +45,11 @@ public class GameScript : MonoBehaviour
 		GameManager.enterState (State.INIT.ToString ());
 	}
 
+	void                                            OnDestroy                    ()
+	{
+		EventDelegate.onItmeCollected			-= ItemCollected;
+	}
+
 	#endregion
 
 	#region Public Member Methods

@@ -1,6 +1,6 @@
 // Stand-in for the engine's own loop, which Unity runs and the scripts never call: the scene it holds,
-// its frames (Start, Update, OnGUI, then the coroutines, then the destroyed objects leave) and its
-// messages. The example and the tests drive it, as the engine and the player would.
+// its frames (Start, Update, OnGUI, then the coroutines, then the destroyed objects get OnDestroy and
+// leave) and its messages. The example and the tests drive it, as the engine and the player would.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -124,6 +124,8 @@ namespace UnityEngine
 			foreach (Transform child in g.transform.children.ToArray ())
 				Remove (child.gameObject);
 			g.SetActive (false);
+			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour> ().Where (b => b.awoken))
+				Send (b, "OnDestroy");
 			g.transform.parent = null;
 			scene.Remove (g);
 			g.inScene = false;
