@@ -13,7 +13,7 @@ public class CoinGeneraterScript : MonoBehaviour {
 	}
 	 IEnumerator SpawnCoins()
 	{
-		CoinSpawnPoints = GameObject.FindGameObjectsWithTag("CoinSpanPoints").OfType<GameObject>().ToList<GameObject>();
+		CoinSpawnPoints = GameObject.FindGameObjectsWithTag("CoinSpanPoints").ToList<GameObject>();
 		// Sorting by name sets the path order. String order puts "P10" before "P2".
 		CoinSpawnPoints = CoinSpawnPoints.OrderBy(m => m.name).ToList<GameObject>();
 		for (int i = 0; i < CoinSpawnPoints.Count; i++)

@@ -236,7 +236,7 @@ public class GUIManager : MonoBehaviour {
 			
 			// Finds the prefab by the exact name LEVEL_COMPLETED in the reference list, with
 			// success already false.
-			GameObject levelComplate = GameObject.Instantiate (ReferenceScript.instance.ReferenceObjects.Find (m => m.name == "LEVEL_COMPLETED")) as GameObject;
+			GameObject.Instantiate (ReferenceScript.instance.ReferenceObjects.Find (m => m.name == "LEVEL_COMPLETED"));
 		}
 
 	}

@@ -47,23 +47,23 @@ public class QualatraAdMobAndroidIOSAdapter : MonoBehaviour
 		// a non-empty value to copy.
 		if (this.adMobPublisherId == string.Empty) {
 			Debug.LogWarning ("NO PUBLISHER ID FOR ADMOB BANNER ANDROID FOUND!!!! - Setting id to standard id.");
-			this.adMobPublisherId = Convert.ToString("YOUR_ADMOB_ANDROID_BANNER_ID");
+			this.adMobPublisherId = "YOUR_ADMOB_ANDROID_BANNER_ID";
 		}
 
 		if (this.adMobPublisherIdAmazon == string.Empty) {
 			Debug.LogWarning ("NO PUBLISHER ID FOR ADMOB BANNER AMAZON ANDROID FOUND!!!! - Setting id to standard id.");
-			this.adMobPublisherIdAmazon = Convert.ToString("YOUR_ADMOB_ANDROID_BANNER_ID");
+			this.adMobPublisherIdAmazon = "YOUR_ADMOB_ANDROID_BANNER_ID";
 		}
 				
 		if (this.adMobPublisherIdSamsung == string.Empty) {
 			Debug.LogWarning ("NO PUBLISHER ID FOR ADMOB BANNER SAMSUNG ANDROID FOUND!!!! - Setting id to standard id.");
-			this.adMobPublisherIdSamsung = Convert.ToString("YOUR_ADMOB_ANDROID_BANNER_ID");
+			this.adMobPublisherIdSamsung = "YOUR_ADMOB_ANDROID_BANNER_ID";
 		}
 
         if (this.adMobPublisherIdIOS == string.Empty)
         {
             Debug.LogWarning("NO PUBLISHER ID FOR ADMOB BANNER IOS FOUND!!!! - Setting id to standard id.");
-            this.adMobPublisherIdIOS = Convert.ToString("YOUR_ADMOB_IOS_BANNER_ID");
+            this.adMobPublisherIdIOS = "YOUR_ADMOB_IOS_BANNER_ID";
         }
 
 
