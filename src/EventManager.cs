@@ -46,8 +46,8 @@ public class EventManager : MonoBehaviour
 				// replaying an earlier level changes nothing.
 				if (currentLevelID >= lastUnlockedLevel)
 				{
-					// Level 18 is treated as the last level, so nothing is unlocked after it.
-					if (currentLevelID != 18)
+					// The group's last level has no next level to unlock.
+					if (currentLevelID != levelsCount)
 					{
 						QualatraLevelManager.LevelManager.UnlockNextLevelInGroup(currentGroupID, currentLevelID + 1);
 					}
@@ -70,12 +70,9 @@ public class EventManager : MonoBehaviour
 	{
 		GameScript							gameScript			=			GameScript.Instance;
 
-		int                                 maxNoOfStrokes      =       gameScript.maxNomStrokes;
 		int									noOfStrokes			=			gameScript.OriginalNumberOfStrokes;
-		int									levelPars			=			gameScript.getPar ();
 
 		int									currentGroup		=			QualatraLevelManager.LevelManager.GetCurrentGroup ();
-		int									levelStarsValue		=			QualatraLevelManager.LevelManager.GetStars (QualatraLevelManager.LevelManager.GetCurrentGroup (), QualatraLevelManager.LevelManager.GetCurrentLevelInCurrentGroup ());
 		if (currentGroup == 1)
 		{
 			if (noOfStrokes <= 3)

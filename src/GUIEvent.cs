@@ -79,7 +79,6 @@ public class GUIEvent : MonoBehaviour
 			int level = LevelEdtior.Instance.CurrentLevel;
 			int cat = LevelEdtior.Instance.CurrentCategory;
 		
-			int ld = QualatraLevelManager.LevelManager.GetCurrentLevelInCurrentGroup();
 			// Levels stop advancing at 18, the same limit EventManager uses for unlocking.
 			if(level<18)
 			{
