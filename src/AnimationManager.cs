@@ -19,7 +19,6 @@ public class AnimationManager : MonoBehaviour
 	// Use this for initialization
 	void                                            Start                        ()
 	{
-		AnimationType = EnumAnimationType.Idile;
 		EventDelegate.onAnimationChange += AnimationChang;
 		AnimationType							= EnumAnimationType.Idile;
 		// instance is only set once Start runs.
