@@ -86,7 +86,7 @@ public class BallScript : MonoBehaviour
 
 		if (gameScript.currentNumberOfStrokes >= gameScript.maxNomStrokes)
 		{
-			gameScript.isF						= true;
+			gameScript.isFailed					= true;
 			return;
 		}
 		gameScript.currentNumberOfStrokes++;

@@ -103,7 +103,7 @@ public class GUIManager : MonoBehaviour {
 			RenderState = enumRenderState.initial;
 		}
 		// The fail flag takes priority over the current render state.
-		if(m_gameScript != null && m_gameScript.isF)
+		if(m_gameScript != null && m_gameScript.isFailed)
 		{
 			// This is started every frame while the flag holds, but the coroutine's own guard lets
 			// only the first run proceed.

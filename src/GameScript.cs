@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's state and counters on the object tagged "Game". Coins add to CoinsCollected through
-/// EventDelegate.onItmeCollected; the ball counts the strokes and sets isF when none are left.
+/// EventDelegate.onItmeCollected; the ball counts the strokes and sets isFailed when none are left.
 /// </summary>
 public class GameScript : MonoBehaviour
 {
@@ -27,7 +27,7 @@ public class GameScript : MonoBehaviour
 	public	int                                             OriginalNumberOfStrokes;
 	public	int                                             CollectedJewel;
 	public	int                                             CoinsCollected;
-	public	bool                                            isF;
+	public	bool                                            isFailed;
 
 	#endregion
 

@@ -82,7 +82,7 @@ public class PlayTests : SceneTest
 		game.currentNumberOfStrokes = game.maxNomStrokes;
 		level.Ball.transform.Rotate (new Vector3 (0, 90, 0));
 		Fire ();
-		Assert.True (game.isF);
+		Assert.True (game.isFailed);
 		Assert.Equal (game.maxNomStrokes, game.currentNumberOfStrokes);
 		Assert.Null (GameObject.Find ("LEVEL_COMPLETED(Clone)"));
 
